@@ -524,8 +524,10 @@ public class CheckLevelLocks : MonoBehaviour {
 			iTween.MoveTo(Levels,iTween.Hash("x",-11000,"time",0.1f,"delay",0.01f,"islocal",true,"easetype",iTween.EaseType.linear));
 			break;
 
-		// Level 25 sits alone on the last page.
+		// Level 25 sits alone on the last page. Counts above 25, such as the 26 written after
+		// level 25 is finished, stay on it.
 		case 25:
+		default:
 			iTween.MoveTo(Levels,iTween.Hash("x",-12000,"time",0.1f,"delay",0.01f,"islocal",true,"easetype",iTween.EaseType.linear));
 			break;
 		}
