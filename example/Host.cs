@@ -2,7 +2,9 @@
 // code (a blank placeholder object for each one a script needs), wires the scripts' public fields
 // and reads typed commands, one a line: wait SECONDS, click NAME, enter NAME, show.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -80,17 +82,14 @@ public static class Host {
 	/// </summary>
 	static void Click (string name)
 	{
-		foreach (GameObject item in Engine.SceneObjects)
+		foreach (MonoBehaviour script in SceneScripts())
 		{
-			foreach (MonoBehaviour script in item.GetComponents<MonoBehaviour>())
+			MethodInfo button = script.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes);
+			if (button != null)
 			{
-				MethodInfo button = script.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes);
-				if (button != null)
-				{
-					button.Invoke(script, null);
-					Engine.EndFrame();
-					return;
-				}
+				button.Invoke(script, null);
+				Engine.EndFrame();
+				return;
 			}
 		}
 		Console.WriteLine("no button " + name + " in scene " + Engine.sceneName);
@@ -108,14 +107,19 @@ public static class Host {
 			return;
 		}
 		Collider collider = hit.GetComponent<Collider>() ?? hit.AddComponent<Collider>();
-		foreach (GameObject item in Engine.SceneObjects)
+		foreach (MonoBehaviour script in SceneScripts())
 		{
-			foreach (MonoBehaviour script in item.GetComponents<MonoBehaviour>())
-			{
-				Engine.Send(script, "OnTriggerEnter", collider);
-			}
+			Engine.Send(script, "OnTriggerEnter", collider);
 		}
 		Engine.EndFrame();
+	}
+
+	/// <summary>
+	/// The scripts of the loaded scene's objects, without the kept ones.
+	/// </summary>
+	static IEnumerable<MonoBehaviour> SceneScripts ()
+	{
+		return Engine.SceneObjects.SelectMany(item => item.GetComponents<MonoBehaviour>());
 	}
 
 	static void Show ()
