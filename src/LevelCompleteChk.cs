@@ -13,20 +13,20 @@ public class LevelCompleteChk : MonoBehaviour {
 	/// Fails the level on any collider tagged "water" and completes it only on the object named
 	/// "StopFinal".
 	/// </summary>
-	void OnTriggerEnter(Collider ColName)
+	void OnTriggerEnter(Collider Other)
 	{
-		if (ColName.tag == "aivehicle")
+		if (Other.tag == "aivehicle")
 		{
 
 		}
 
-		if (ColName.tag == "water")
+		if (Other.tag == "water")
 		{
 			SceneManager.LoadScene("LevelFail");
 			Debug.Log("level fail here");
 		}
 
-		if (ColName.name == "StopFinal")
+		if (Other.name == "StopFinal")
 		{
 			SceneManager.LoadScene("LevelComplete");
 			Debug.Log("Level Complete here");
