@@ -234,9 +234,8 @@ public class LevelStartPlayerPos : MonoBehaviour {
 
 		// Time Calculate
 
-		float MinutesCount = Mathf.Floor(LevelTime/60);
 		// Formats the time as mm:ss, so 75 s shows as "01:15".
-		string Minutes = MinutesCount.ToString("00");
+		string Minutes = Mathf.Floor(LevelTime/60).ToString("00");
 
 		string Seconds = (LevelTime%60).ToString("00");
 
