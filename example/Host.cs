@@ -213,7 +213,7 @@ public static class Host {
 		foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
 		{
 			GameObject blank = new GameObject(field.Name.Replace("Lvel", "Level"));
-			field.SetValue(script, field.FieldType == typeof(Text) ? blank.AddComponent<Text>() : (object)blank);
+			field.SetValue(script, field.FieldType == typeof(Text) ? blank.AddComponent<Text>() : blank);
 		}
 		return script;
 	}
